@@ -9,8 +9,8 @@ namespace WICreator.Tests
     public class CheckDBTests
     {
         /// <summary>
-        /// Under 2, the chain 3, 4 loops back to 3 and 5 is missing; 8 sits in the chain of 6 but
-        /// names 9, whose chain holds it too. The chain of the root 1 loops: 2, 6, 9, 2.
+        /// Under 2, the chain 3, 4 loops back to 3 and 5 is missing. The chains of 6 and 9 are both
+        /// 8, 7, though 8 names 9 and 7 names 6. The chain of the root 1 loops: 2, 6, 9, 2.
         /// </summary>
         [Theory]
         [InlineData(false)]
@@ -18,7 +18,7 @@ namespace WICreator.Tests
         public void GoCutsCyclesAndFixesLinksOnlyWithAutoFix(bool autoFix)
         {
             TeamFoundationServer tfs = new TeamFoundationServer(Server(Item(1, 0, 2, 0) + Item(2, 1, 3, 6) + Item(3, 2, 0, 4)
-                + Item(4, 2, 0, 3) + Item(5, 2, 0, 0) + Item(6, 1, 7, 9) + Item(7, 6, 0, 8) + Item(8, 9, 0, 0) + Item(9, 1, 8, 2)));
+                + Item(4, 2, 0, 3) + Item(5, 2, 0, 0) + Item(6, 1, 8, 9) + Item(7, 6, 0, 0) + Item(8, 9, 0, 7) + Item(9, 1, 8, 2)));
             WorkItemStore store = (WorkItemStore)tfs.GetService(typeof(WorkItemStore));
 
             using (MainForm main = new MainForm())
@@ -32,17 +32,19 @@ namespace WICreator.Tests
                 Assert.Contains("Cyclic link in the Work Item [2], fixing...Done!", output);
                 Assert.Contains("Work Item [5] is not linked into its parent", output);
                 Assert.Contains("Work Item [8] was got from [6] but has [9] as parent.", output);
+                Assert.Contains("Work Item [7] was got from [9] but has [6] as parent.", output);
                 Assert.DoesNotContain("invalid", output);
 
-                Assert.Equal(autoFix ? "5" : "0", NextWI(store, 4));
-                Assert.Equal(autoFix ? "0" : "8", NextWI(store, 7));
-                Assert.Equal("2", NextWI(store, 9));
+                Assert.Equal(autoFix ? "5" : "0", Link(store, 4, "NextWI"));
+                Assert.Equal(autoFix ? "7" : "8", Link(store, 6, "FirstChildWI"));
+                Assert.Equal(autoFix ? "0" : "7", Link(store, 8, "NextWI"));
+                Assert.Equal("2", Link(store, 9, "NextWI"));
             }
         }
 
-        private static string NextWI(WorkItemStore store, int id)
+        private static string Link(WorkItemStore store, int id, string field)
         {
-            return store.GetWorkItem(id).Fields["NextWI"].Value.ToString();
+            return store.GetWorkItem(id).Fields[field].Value.ToString();
         }
     }
 }
