@@ -30,10 +30,18 @@ namespace WICreator
             // No art ships with the program: every work item type falls back to this blank icon.
             TreeIL.Images.Add("Default", new Bitmap(16, 16));
 
-            Properties.Settings settings = Properties.Settings.Default;
-            if (settings.MRU != null)
+            FillServers();
+        }
+
+        /// <summary>
+        /// The address box lists Settings.MRU, the most recent address first and selected.
+        /// </summary>
+        private void FillServers()
+        {
+            m_Server.Items.Clear();
+            if (Properties.Settings.Default.MRU != null)
             {
-                foreach (string address in settings.MRU)
+                foreach (string address in Properties.Settings.Default.MRU)
                 {
                     m_Server.Items.Add(address);
                 }
@@ -65,10 +73,7 @@ namespace WICreator
             settings.MRU.Remove(address);
             settings.MRU.Insert(0, address);
             settings.Save();
-
-            m_Server.Items.Remove(address);
-            m_Server.Items.Insert(0, address);
-            m_Server.SelectedIndex = 0;
+            FillServers();
 
             string last = settings.LastTeamProject;
             m_Project.Items.Clear();

@@ -45,7 +45,7 @@ namespace WIManager
 
         public WorkItem WIGetParent(WorkItem wi)
         {
-            return GetWorkItem(GetField(wi, "ParentWI"));
+            return GetWorkItem(GetFieldParentWI(wi));
         }
 
         public WorkItem GetFirstChildWorkItem(WorkItem wi)
