@@ -121,7 +121,7 @@ namespace WICreator
             int id = 1;
             foreach (ListViewItem lvi in items)
             {
-                if (lvi.Checked)
+                if (lvi.Checked && id <= 20)
                 {
                     // Header is the text after the last '/': "$/Proj/Main" gives "Main". Text
                     // without '/' gives LastIndexOf -1, so the whole text is used.
@@ -135,8 +135,8 @@ namespace WICreator
                     nbc.ParentColumn = column;
                     nbc.UseCompatibleTextRendering = true;
                     // Binds the column to field WIBranch0 for the first checked branch, WIBranch1
-                    // for the second, and so on. Only WIBranch0 to WIBranch19 exist, so the index
-                    // stays within 0..19.
+                    // for the second, and so on. Only WIBranch0 to WIBranch19 exist, so branches
+                    // checked past the twentieth get no column.
                     nbc.DataPropertyName = string.Format("WIBranch{0}", id - 1);
                     WITreeView.NodeControls.Add(nbc);
 

@@ -67,6 +67,7 @@ namespace WICreator
         private void m_Go_Click(object sender, EventArgs e)
         {
             bool bfix = m_AutoFix.Checked;
+            m_Go.Enabled = false;
 
             Hashtable ht = new Hashtable();
             ht.Add("project", m_Project.Name);
@@ -85,7 +86,7 @@ namespace WICreator
             AddOutput("Check for children integrity (cyclic links, will be fixed regardless of the option)\r\n", true);
 
             m_Progress.Minimum = 1;
-            m_Progress.Maximum = wis.Count;
+            m_Progress.Maximum = Math.Max(wis.Count, 1);
             m_Progress.Value = 1;
 
             foreach (WorkItem wi in wis)
@@ -113,8 +114,12 @@ namespace WICreator
                         if ( prevWI.IsValid())
                         {
                             prevWI.Save();
+                            AddOutput("Done!\r\n", false);
                         }
-                        AddOutput("Done!\r\n", false);
+                        else
+                        {
+                            AddOutput(String.Format("Work Item [{0}] is invalid, can't save it, fix impossible!\r\n", prevWI.Id), false);
+                        }
                         break;
                     }
 
@@ -127,7 +132,7 @@ namespace WICreator
 
                 m_Progress.Increment(1);
                 // Keeps the form painting and the progress bar moving; user input is also handled
-                // here, including another click on Go.
+                // here, but Go stays disabled until the run ends.
                 Application.DoEvents();
             }
 
@@ -139,7 +144,7 @@ namespace WICreator
             AddOutput("Detecting disguised orphans and multiple referenced ones...\r\n", true);
 
             m_Progress.Minimum = 1;
-            m_Progress.Maximum = wis.Count;
+            m_Progress.Maximum = Math.Max(wis.Count, 1);
             m_Progress.Value = 1;
 
             foreach (WorkItem wi in wis)
@@ -209,7 +214,11 @@ namespace WICreator
                                 }
                             }
 
-                            AddOutput("Fixed!\r\n", false);
+                            // An item left unsaved above is not fixed.
+                            if (!netWI.IsDirty)
+                            {
+                                AddOutput("Fixed!\r\n", false);
+                            }
                         }
                         else
                         {
@@ -236,7 +245,7 @@ namespace WICreator
             AddOutput("Check children consistency...\r\n", true);
 
             m_Progress.Minimum = 1;
-            m_Progress.Maximum = wis.Count;
+            m_Progress.Maximum = Math.Max(wis.Count, 1);
             m_Progress.Value = 1;
 
             foreach (WorkItem wi in wis)
@@ -300,7 +309,10 @@ namespace WICreator
                                 }
                             }
 
-                            AddOutput(" Done.\r\n", false);
+                            if (!prevW2.IsDirty)
+                            {
+                                AddOutput(" Done.\r\n", false);
+                            }
 
                             prevW = child;
                             child = child2;
@@ -328,6 +340,7 @@ namespace WICreator
             }
 
             AddOutput("Done\r\n\r\n", true);
+            m_Go.Enabled = true;
         }
 
         private void CheckDB_Load(object sender, EventArgs e)

@@ -37,10 +37,11 @@ namespace WICreator
 
                 System.Net.WebRequest request = System.Net.WebRequest.Create(complete);
                 request.Credentials = System.Net.CredentialCache.DefaultCredentials;
-                System.Net.HttpWebResponse response = (System.Net.HttpWebResponse)request.GetResponse();
-
-                doc = new System.Xml.XmlDocument();
-                doc.Load(response.GetResponseStream());
+                using (System.Net.HttpWebResponse response = (System.Net.HttpWebResponse)request.GetResponse())
+                {
+                    doc = new System.Xml.XmlDocument();
+                    doc.Load(response.GetResponseStream());
+                }
 
                 System.Xml.XmlElement model = doc.SelectSingleNode("/WIModel") as System.Xml.XmlElement;
                 return (model) != null;

@@ -38,6 +38,28 @@ namespace WICreator.Tests
             }
         }
 
+        [Fact]
+        public void BranchesPastTheTwentiethCheckedGetNoColumn()
+        {
+            TeamFoundationServer tfs = new TeamFoundationServer(Server(Item(1, 0, 0, 0) + Item(2, 0, 0, 0),
+                Changeset("2026-11-02", "1", "$/PROJ/B0/a.cs") + Changeset("2026-11-03", "2", "$/PROJ/B20/a.cs")));
+            ListView branches = new ListView();
+            for (int i = 0; i < 21; i++)
+            {
+                branches.Items.Add("$/PROJ/B" + i).Checked = true;
+            }
+
+            using (MainForm main = new MainForm())
+            using (BranchesComparisonForm form = new BranchesComparisonForm(main, tfs, branches.Items, new DateTime(2026, 11, 1), new DateTime(2026, 11, 30)))
+            {
+                form.Show();
+                Application.DoEvents();
+
+                Assert.Equal("B19", Get<TreeViewAdv>(form, "WITreeView").Columns.Last().Header);
+                Assert.Equal("Yes", Branch(Get<TreeModel>(form, "m_TreeModel").Nodes.Single(), 0));
+            }
+        }
+
         private static string Branch(Node node, int index)
         {
             return Get<string>(node, "WIBranch" + index);

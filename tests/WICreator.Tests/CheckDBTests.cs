@@ -42,6 +42,24 @@ namespace WICreator.Tests
             }
         }
 
+        [Fact]
+        public void GoEndsOnAProjectWithoutLinks()
+        {
+            TeamFoundationServer tfs = new TeamFoundationServer(Server(Item(1, 0, 0, 0)));
+            WorkItemStore store = (WorkItemStore)tfs.GetService(typeof(WorkItemStore));
+
+            using (MainForm main = new MainForm())
+            using (CheckDB form = new CheckDB(main, tfs, store.Projects[0]))
+            {
+                form.Show();
+                Get<Button>(form, "m_Go").PerformClick();
+
+                Assert.EndsWith("0 found.\r\nCheck for children integrity (cyclic links, will be fixed regardless of the option)\r\nDone\r\n\r\n"
+                    + "Detecting disguised orphans and multiple referenced ones...\r\nDone\r\n\r\nCheck children consistency...\r\nDone\r\n\r\n",
+                    Get<TextBox>(form, "m_Output").Text);
+            }
+        }
+
         private static string Link(WorkItemStore store, int id, string field)
         {
             return store.GetWorkItem(id).Fields[field].Value.ToString();

@@ -51,6 +51,7 @@ namespace WICreator.Tests
                     try { ctx = listener.GetContext(); } catch (Exception) { return; }
                     string root = ctx.Request.Url.AbsolutePath.StartsWith("/good/") ? "WIModel" : "Other";
                     byte[] body = Encoding.UTF8.GetBytes("<" + root + " />");
+                    ctx.Response.ContentLength64 = body.Length;
                     ctx.Response.OutputStream.Write(body, 0, body.Length);
                     ctx.Response.Close();
                 }
@@ -58,7 +59,11 @@ namespace WICreator.Tests
             server.Start();
             try
             {
-                Assert.True(SelectServer.CheckURL(string.Format("http://127.0.0.1:{0}/good", port)));
+                // Refreshed more often than a host takes connections at once: each answer is released.
+                for (int i = 0; i < 3; i++)
+                {
+                    Assert.True(SelectServer.CheckURL(string.Format("http://127.0.0.1:{0}/good", port)));
+                }
                 Assert.False(SelectServer.CheckURL(string.Format("http://127.0.0.1:{0}/bad", port)));
                 Assert.False(SelectServer.CheckURL(string.Format("http://127.0.0.1:{0}/good", FreePort())));
             }
