@@ -64,7 +64,7 @@ namespace WICreator
 
             public WINode()
             {
-                for (int i = 0; i < 20; i++)
+                for (int i = 0; i < WIBranches.Length; i++)
                     WIBranches[i] = "No";
             }
             /// <summary>
@@ -72,14 +72,12 @@ namespace WICreator
             /// </summary>
             public string GetWIBranch(int index)
             {
-                var t = typeof(WINode);
-                var f = t.GetField(string.Format("WIBranch{0}", index), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+                var f = typeof(WINode).GetField(string.Format("WIBranch{0}", index), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
                 return (string)f.GetValue(this);
             }
             public void SetWIBranch(int index, string value)
             {
-                var t = typeof(WINode);
-                var f = t.GetField(string.Format("WIBranch{0}", index), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+                var f = typeof(WINode).GetField(string.Format("WIBranch{0}", index), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
                 f.SetValue(this, value);
             }
         }
@@ -159,9 +157,9 @@ namespace WICreator
                 // This runs on the UI thread inside Shown, so DoEvents lets the status text
                 // repaint between server calls.
                 Application.DoEvents();
-                IEnumerable l = m_SC.QueryHistory(bi.m_Path, VersionSpec.Latest, 0, RecursionType.Full, null, new DateVersionSpec(m_From), new DateVersionSpec(m_To), int.MaxValue, true, false, false);
+                IEnumerable history = m_SC.QueryHistory(bi.m_Path, VersionSpec.Latest, 0, RecursionType.Full, null, new DateVersionSpec(m_From), new DateVersionSpec(m_To), int.MaxValue, true, false, false);
                 List<Changeset> whole = new List<Changeset>();
-                foreach (Changeset cs in l)
+                foreach (Changeset cs in history)
                 {
                     whole.Add(cs);
                 }
@@ -283,10 +281,9 @@ namespace WICreator
 
         private WINode CreateTreeNode(WorkItem wi, System.Collections.ObjectModel.Collection<Node> owner)
         {
-            // Gives text such as "[123] Title-Active".
-            string text = string.Format("[{0}] {1}-{2}", wi.Id.ToString(), wi.Title, wi.State);
             WINode node = new WINode();
-            node.Text = text;
+            // Gives text such as "[123] Title-Active".
+            node.Text = string.Format("[{0}] {1}-{2}", wi.Id, wi.Title, wi.State);
             owner.Add(node);
             node.Tag = wi;
 
