@@ -44,7 +44,7 @@ namespace WICreator
                 }
 
                 System.Xml.XmlElement model = doc.SelectSingleNode("/WIModel") as System.Xml.XmlElement;
-                return (model) != null;
+                return model != null;
 
             }
             catch (System.Exception )

@@ -9,11 +9,11 @@ namespace WICreator
     {
         public TreeFilterForm()
         {
-            // Filter roots for the four displayed fields. Each value seen becomes a child item
-            // holding its use count and check state.
             InitializeComponent();
         }
 
+        // Filter roots for the four displayed fields. Each value seen becomes a child item
+        // holding its use count and check state.
         FilterItem State = new FilterItem("State", null);
         FilterItem Type = new FilterItem("Type", null);
         FilterItem CreatedBy = new FilterItem("CreatedBy", null);
